@@ -1,0 +1,4 @@
+[System.Serializable]
+public class PlayerData {
+  public int gems;
+}
