@@ -246,8 +246,8 @@ public class zoldGUIControl : MonoBehaviour {
           tempText = ( gameControl.missionGem + gameControl.playerControl.playerData.gems ).ToString();
         else {
           tempText = gameControl.missionGem.ToString();
-          lastGem = gameControl.missionGem;
         }
+        lastGem = gameControl.missionGem;
         gemGUI.text = tempText;
         if( gemIconGUI ) {
           gemIconGUI.transform.localScale = new Vector3( 1.25f, 1.25f, 1.25f );

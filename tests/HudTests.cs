@@ -88,5 +88,8 @@ public class HudTests {
     Assert.Equal( "2", scene.hud.gemGUI.text );
     scene.Frame( "showTotalGems=true gems=5 missionGem=3" );
     Assert.Equal( "8", scene.hud.gemGUI.text );
+    Assert.Equal( 1.25f, scene.hud.gemIconGUI.transform.localScale.x );
+    scene.Frame( "" );
+    Assert.True( scene.hud.gemIconGUI.transform.localScale.x < 1.25f );
   }
 }
