@@ -30,7 +30,6 @@ public class zoldGUIControl : MonoBehaviour {
   string boostChar;
   string gemChar;
   string tempText = "";
-  string tempString = "";
   int lastGem;
   int lastDist;
   int lastHealth = -1;
@@ -86,7 +85,6 @@ public class zoldGUIControl : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
     tempText = "";
-    tempString = "";
 
     // Outside active play, everything is hidden and no display is updated.
     if( !gameControl.missionStarted || gameControl.missionOver || gameControl.paused ) {
@@ -206,8 +204,7 @@ public class zoldGUIControl : MonoBehaviour {
     if( scoreGUI ) {
       int tInt = ( int ) gameControl.missionScore;
       if( lastDist != tInt ) {
-        tempText = tInt.ToString();
-        scoreGUI.text = tempText;
+        scoreGUI.text = tInt.ToString();
         lastDist = tInt;
       }
     }
